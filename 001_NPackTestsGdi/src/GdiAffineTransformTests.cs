@@ -132,9 +132,9 @@ namespace NPack.Tests.Gdi
             List<IVector<SingleComponent>> transformedNPackVectors = new List<IVector<SingleComponent>>();
             transformedNPackVectors.AddRange(npackMatrix.TransformVectors(unitVectors));
 
-            for (int r = 0; r < 2; r++)
-                for (int c = 0; c < 3; c++)
-                    Assert.AreEqual(matrix.Elements[r + (c * 2)], (float)(SingleComponent)npackMatrix.Elements[r][c], _e);
+            for (int r = 0; r < 3; r++)
+                for (int c = 0; c < 2; c++)
+                    Assert.AreEqual(matrix.Elements[2 * r + c], (float)(SingleComponent)npackMatrix.Elements[r][c], _e);
 
             Assert.AreEqual(points[0].X, (float)(SingleComponent)transformedNPackVectors[0][0], _e);
             Assert.AreEqual(points[0].Y, (float)(SingleComponent)transformedNPackVectors[0][1], _e);
